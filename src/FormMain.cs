@@ -526,6 +526,8 @@ namespace iTunesAssistant
                     {
                         ((Track)track).Delete();
                         clearCount++;
+                        // The next entry has moved down into index i, so it is checked next.
+                        i--;
                     }
                 }
             }
