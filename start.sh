@@ -1,11 +1,12 @@
 #!/usr/bin/env bash
 # Builds and starts the program under Xvfb with the stand-ins from stubs/: the iTunes library file
-# (made empty when missing) and the update server, reached through http_proxy.
+# (the default one is made empty when missing) and the update server, reached through http_proxy.
 set -e
 cd "$(dirname "$0")"
 dotnet build src -c Release -nologo -v q >/dev/null
-export ITUNES_LIBRARY=${ITUNES_LIBRARY:-$HOME/.itunes-stand-in/Library.txt}
-[ -f "$ITUNES_LIBRARY" ] || { mkdir -p "$(dirname "$ITUNES_LIBRARY")"; echo "[Library]" > "$ITUNES_LIBRARY"; }
+if [ -z "$ITUNES_LIBRARY" ] && [ ! -f ~/.itunes-stand-in/Library.txt ]; then
+    mkdir -p ~/.itunes-stand-in && echo "[Library]" > ~/.itunes-stand-in/Library.txt
+fi
 port=${UPDATE_PORT:-8765}
 python3 stubs/update-server.py "$port" "${UPDATE_VERSIONS:-stubs/versions.txt}" &
 trap 'kill $!' EXIT
