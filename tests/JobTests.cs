@@ -60,7 +60,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TrialEndsAfterTrialDaysAndRefusesKeys()
+        public void TrialEndsAfterTrialDaysRefusesKeysAndAboutTellsIt()
         {
             JcShareware shareware = Ui.Get<JcShareware>(Ui.Form, "swMelmeno");
             string first = (string)Saved.GetValue("FirstStart", null);
@@ -84,6 +84,12 @@ namespace Tests
             Ui.Do(() => Ui.Get<ToolStripMenuItem>(Ui.Form, "miBuyNow").PerformClick());
             Assert.Equal("The registration key is not valid.", Ui.Messages.Single());
             Assert.False(shareware.IsRegistered());
+
+            string about = null;
+            Ui.Answers.Enqueue(f => f is JcFormAbout && (about = f.Controls[0].Text) != null && Ui.Press((Button)f.AcceptButton));
+            Ui.Do(() => Ui.Get<ToolStripMenuItem>(Ui.Form, "miHelpAbout").PerformClick());
+            Assert.Equal(string.Join(Environment.NewLine, "Dalsafen iTunes Assistant", "Version 1.0.0.0", "dalsafen.inc", "support@dalsafen.example", "",
+                "Unregistered, 15 day(s) left"), about);
         }
 
         [Fact]
@@ -232,7 +238,7 @@ namespace Tests
             int port = new Random().Next(20000, 60000);
             try
             {
-                foreach (string version in new[] { "1.1.0", "1.0.0", null })
+                foreach (string version in new[] { "1.1.0", "1.0.0.0", null })
                 {
                     HttpListener server = new HttpListener();
                     server.Prefixes.Add("http://127.0.0.1:" + port + "/");
