@@ -25,11 +25,11 @@ namespace JcAudio
             {
                 stream.Read(header, 0, header.Length);
             }
-            string mp3 = Path.ChangeExtension(wav, ".mp3");
             if (Encoding.ASCII.GetString(header, 0, 4) != "RIFF" || Encoding.ASCII.GetString(header, 8, 4) != "WAVE")
             {
                 return null;
             }
+            string mp3 = Path.ChangeExtension(wav, ".mp3");
 
             // lame's progress lines read "  frame/frames  (nn%)|...".
             string result = JcProcess.Run("lame", "-b " + bitRate + " " + JcProcess.Quote(wav) + " " + JcProcess.Quote(mp3), wav, mp3,
