@@ -30,7 +30,7 @@ namespace iTunesCom
             }
         }
 
-        public static string LibraryPath
+        static string LibraryPath
         {
             get
             {
