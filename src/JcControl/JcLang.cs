@@ -10,7 +10,7 @@ namespace JcControl
     /// </summary>
     public static class JcLang
     {
-        public const string Extension = ".lang";
+        const string Extension = ".lang";
         static string _current;
         static Dictionary<string, string> _strings = new Dictionary<string, string>();
 
