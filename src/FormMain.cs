@@ -82,6 +82,11 @@ namespace iTunesAssistant
         {
             // This stops any loop still running in ShowProgress when the window closes.
             _cancel = true;
+            // The progress events are static, so the handlers are taken off here.
+            JcCueSheet.DecompressProgress -= JcCueSheet_DecompressProgress;
+            JcCueSheet.SplitProgress -= JcCueSheet_SplitProgress;
+            JcApe.DecompressProgress -= JcApe_DecompressProgress;
+            JcMp3.CompressProgress -= JcMp3_CompressProgress;
         }
         #endregion
 
@@ -378,9 +383,11 @@ namespace iTunesAssistant
         }
         private bool ImportCue(string path)
         {
+            JcCueSheet.DecompressProgress -= JcCueSheet_DecompressProgress;
             JcCueSheet.DecompressProgress += JcCueSheet_DecompressProgress;
             if (JcCueSheet.Decompress(path, true))
             {
+                JcCueSheet.SplitProgress -= JcCueSheet_SplitProgress;
                 JcCueSheet.SplitProgress += JcCueSheet_SplitProgress;
                 string[] splitedFiles = JcCueSheet.Split(path, true);
                 // Split returns null on failure, and that falls through to false.
@@ -388,6 +395,7 @@ namespace iTunesAssistant
                 {
                     foreach (string file in splitedFiles)
                     {
+                        JcMp3.CompressProgress -= JcMp3_CompressProgress;
                         JcMp3.CompressProgress += JcMp3_CompressProgress;
                         string mp3File = JcMp3.Compress(file, _config.BitRate, false);
                         if (mp3File != null)
@@ -409,10 +417,12 @@ namespace iTunesAssistant
         }
         private bool ImportApe(string path)
         {
+            JcApe.DecompressProgress -= JcApe_DecompressProgress;
             JcApe.DecompressProgress += JcApe_DecompressProgress;
             string wavFile = JcApe.Decompress(path, true);
             if (wavFile != null)
             {
+                JcMp3.CompressProgress -= JcMp3_CompressProgress;
                 JcMp3.CompressProgress += JcMp3_CompressProgress;
                 string mp3File = JcMp3.Compress(wavFile, _config.BitRate, false);
                 if (mp3File != null)
@@ -430,6 +440,7 @@ namespace iTunesAssistant
         }
         private bool ImportWav(string path)
         {
+            JcMp3.CompressProgress -= JcMp3_CompressProgress;
             JcMp3.CompressProgress += JcMp3_CompressProgress;
             string mp3File = JcMp3.Compress(path, _config.BitRate, true);
             if (mp3File != null)

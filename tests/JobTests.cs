@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using iTunesAssistant;
@@ -152,6 +153,8 @@ namespace Tests
                 + "  TRACK 02 AUDIO\n    TITLE \"Two\"\n    INDEX 01 00:01:00\n  TRACK 03 AUDIO\n    TITLE \"Three\"\n    INDEX 01 00:02:00\n");
             Assert.StartsWith("Import finished.", Ui.Click("btnImportFile", Ui.Pick(Path.Combine(dir, "album.cue"))));
             Assert.Equal(new[] { "01 One.mp3", "02 Two.mp3", "03 Three.mp3", "album.cue", "image.wav" }, Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(f => f));
+            // The form's handler stands once on the static event, however many files and tracks were encoded.
+            Assert.Single(((Delegate)typeof(JcMp3).GetField("CompressProgress", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).GetInvocationList());
         }
 
         [Fact]
