@@ -535,7 +535,7 @@ namespace iTunesAssistant
                     }
                     if ( !File.Exists(track.Location) )
                     {
-                        ((Track)track).Delete();
+                        track.Delete();
                         clearCount++;
                         // The next entry has moved down into index i, so it is checked next.
                         i--;
